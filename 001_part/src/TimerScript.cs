@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TimerScript : MonoBehaviour
+{
+    public Text timerLabel;
+    float time;
+
+    // Update is called once per frame
+    void Update()
+    {
+        time += Time.deltaTime;
+
+        float t = time;
+        float miliseconds = (time * 100) % 100;
+
+        timerLabel.text = string.Format("{0:00} : {1:000}", t, miliseconds);
+    }
+}
