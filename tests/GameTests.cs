@@ -108,8 +108,8 @@ public class GameTests
     public void TimerCountsUpWithTheFrames()
     {
         Open("MainGame");
-        Program.Step("45");
-        Assert.Equal("01 : 075", Label("Timer"));
+        Program.Step("50");
+        Assert.Equal("00 : 083", Label("Timer"));
     }
 
     [Theory, InlineData(0f), InlineData(100f)]

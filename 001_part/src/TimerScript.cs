@@ -11,8 +11,8 @@ public class TimerScript : MonoBehaviour
     {
         time += Time.deltaTime;
 
-        float t = time;
-        float miliseconds = (time * 100) % 100;
+        int t = (int)time;
+        int miliseconds = (int)(time * 100) % 100;
 
         timerLabel.text = string.Format("{0:00} : {1:000}", t, miliseconds);
     }
