@@ -23,7 +23,7 @@ public class GameTests
 
     static GameObject Put(float x, float y, string tag)
     {
-        var copy = (GameObject)Object.Instantiate(Object.FindObjectOfType<Scroll>().obstacles[0], new Vector3(x, y), Quaternion.identity);
+        var copy = Object.Instantiate(Object.FindObjectOfType<Scroll>().obstacles[0], new Vector3(x, y), Quaternion.identity);
         copy.tag = tag;
         return copy;
     }

@@ -34,15 +34,15 @@ public class Scroll : MonoBehaviour
                     {
                         case 0:
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity);
                             break;
                         case 1:
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity);
                             break;
                         case 2:
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity);
                             break;
                     }
                     break;
@@ -54,24 +54,24 @@ public class Scroll : MonoBehaviour
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
                             car2 = Mathf.RoundToInt(Random.Range(0f, 2f));
 
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
-                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity);
+                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity);
 
                             break;
                         case 1:
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
                             car2 = Mathf.RoundToInt(Random.Range(0f, 2f));
 
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
-                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity);
+                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.163f, -5.3f, -0.22f), Quaternion.identity);
 
                             break;
                         case 2:
                             car1 = Mathf.RoundToInt(Random.Range(0f, 2f));
                             car2 = Mathf.RoundToInt(Random.Range(0f, 2f));
 
-                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
-                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity) as GameObject;
+                            obstacle1 = Instantiate(obstacles[car1], new Vector3(-0.153f, -5.3f, -0.22f), Quaternion.identity);
+                            obstacle2 = Instantiate(obstacles[car2], new Vector3(0.005f, -5.3f, -0.22f), Quaternion.identity);
 
                             break;
                     }

@@ -17,13 +17,13 @@ public class Object
     public static T FindObjectOfType<T>() where T : Component =>
         SceneManager.objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
-        var from = (GameObject)original;
+        var from = original as GameObject;
         var copy = new GameObject(from.name) { tag = from.tag };
         copy.transform.position = position;
         copy.components.AddRange(from.components.Select(c => c.CopyTo(copy)));
-        return copy;
+        return copy as T;
     }
 }
 
