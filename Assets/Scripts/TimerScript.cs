@@ -11,9 +11,9 @@ public class TimerScript : MonoBehaviour
     {
         time += Time.deltaTime;
 
-        int t = (int)time;
-        int miliseconds = (int)(time * 100) % 100;
+        int seconds = (int)time;
+        int hundredths = (int)(time * 100) % 100;
 
-        timerLabel.text = string.Format("{0:00} : {1:000}", t, miliseconds);
+        timerLabel.text = string.Format("{0:00} : {1:000}", seconds, hundredths);
     }
 }
