@@ -28,7 +28,6 @@ public static class Program
         };
         SceneManager.scenes["MainGame"] = () =>
         {
-            new GameObject("Camera").AddComponent<Camera>();
             var road = new GameObject("Road");
             road.AddComponent<Renderer>();
             road.AddComponent<Scroll>().obstacles = Enumerable.Range(1, 3).Select(Obstacle).ToArray();

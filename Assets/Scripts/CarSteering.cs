@@ -15,8 +15,7 @@ public class CarSteering : MonoBehaviour
     {
         time += Time.deltaTime;
         PlayerPrefs.SetFloat("time", time);
-        float camHeight, carX, carY;
-        camHeight = Camera.main.gameObject.transform.position.y - 2f;
+        float carX, carY;
         carX = transform.position.x;
         carY = transform.position.y;
         if (Input.GetKeyDown(KeyCode.LeftArrow))

@@ -85,7 +85,6 @@ public record struct Vector2(float x, float y);
 public record struct Vector3(float x, float y, float z = 0);
 public struct Quaternion { public static Quaternion identity; }
 
-public class Camera : Component { public static Camera main => FindObjectOfType<Camera>(); }
 public class Renderer : Component { public Material material = new(); }
 public class Material { public Vector2 mainTextureOffset; }
 public class Collider : Component { public Vector2 size; public bool isTrigger; }
